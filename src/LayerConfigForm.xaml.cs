@@ -1,6 +1,5 @@
 using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;
-using Autodesk.AutoCAD.Runtime;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;

@@ -55,7 +55,7 @@ namespace Autodesk.Gis.UI.ArcGIS.ViewModel
             // The root is the only node not built from an item and always comes first in SubNodes.
             this.rootNode = new NodeConfigViewModel();
             rootNode.DisplayName = Properties.Resources.RootNodeName;
-            rootNode.NodeType = NodeType.Map;
+            rootNode.NodeType = NodeConfigViewModel.RootNode;
             rootNode.IsEnabled = true;
             SubNodes.Add(this.rootNode);
 
