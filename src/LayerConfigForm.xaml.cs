@@ -94,8 +94,8 @@ namespace Autodesk.Gis.UI.ArcGIS
                 // Create the custom Jig
                 RectangleJig jig = new RectangleJig(ppr1.Value);
                 PromptResult pr = ed.Drag(jig);
-                // Cancelling the rectangle drag resets the filter to None, so no partial window is
-                // used.
+                // Cancelling the rectangle drag, like cancelling the first corner, resets the filter
+                // to None, so no partial window is used.
                 if (pr.Status == PromptStatus.Cancel || pr.Status == PromptStatus.Error)
                 {
                     noneRad.IsChecked = true;
@@ -112,6 +112,10 @@ namespace Autodesk.Gis.UI.ArcGIS
                 double y1 = cornerPoint1.Y < cornerPoint2.Y ? cornerPoint1.Y : cornerPoint2.Y;
                 double y2 = cornerPoint1.Y < cornerPoint2.Y ? cornerPoint2.Y : cornerPoint1.Y;
                 this.mgEnvelope = new MgEnvelope(x1, y1, x2, y2);
+            }
+            else
+            {
+                noneRad.IsChecked = true;
             }
             this.ShowDialog();
         }

@@ -62,8 +62,9 @@ namespace Autodesk.Gis.UI.ArcGIS
                 // instead of being run as a file.
                 Process.Start(new ProcessStartInfo { UseShellExecute = true, FileName = this.PublishURL });
             }
-            catch (SystemException)
+            catch (SystemException ex)
             {
+                MessageBox.Show(ex.Message, this.Title);
             }
             this.Close();
         }
