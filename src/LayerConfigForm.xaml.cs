@@ -86,8 +86,7 @@ namespace Autodesk.Gis.UI.ArcGIS
             // start User Command with prompt sequence
             this.Hide();
             Editor ed = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Editor;
-            string promptMsg = Properties.Resources.MsgTopLeftCorner;
-            PromptPointOptions ppo1 = new PromptPointOptions(promptMsg);
+            PromptPointOptions ppo1 = new PromptPointOptions(Properties.Resources.MsgTopLeftCorner);
             PromptPointResult ppr1 = ed.GetPoint(ppo1);
             if (ppr1.Status == PromptStatus.OK)
             {
@@ -252,7 +251,7 @@ namespace Autodesk.Gis.UI.ArcGIS
         {
             foreach (var child in node.SubNodes)
             {
-                if (child.IsChecked.HasValue && child.IsChecked.Value == true && child.NodeType == NodeConfigViewModel.VectorNode)
+                if (child.IsChecked.HasValue && child.IsChecked.Value && child.NodeType == NodeConfigViewModel.VectorNode)
                 {
                     return true;
                 }
